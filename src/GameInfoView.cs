@@ -85,7 +85,7 @@ public class GameInfoView : ViewMono {
         int minute = (int)time / 60;
         float second = time - minute * 60;
         int second2 = (int)second;
-        float millisecond = second - second2;
+        float millisecond = (second - second2) * 100;
         // Any index other than 1, 2 or 3 changes nothing and leaves every star text hidden as it
         // was.
         switch (index) {

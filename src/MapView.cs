@@ -55,7 +55,7 @@ public class MapView : ViewMono {
     [HideInInspector]
     public Text txtPlayerStars;
 
-    private List<GameObject> mapList;
+    private List<GameObject> mapList = new List<GameObject>();
     private RectTransform imgSelectGameLevelRct;
     private Vector3 imgSelectGameLevelPos;
     private RectTransform imgSelectGameMapRct;
@@ -155,7 +155,7 @@ public class MapView : ViewMono {
     }
     public void ShowSelectGameMapList(List<MapArgs> args) {
         // Old entries are destroyed before rebuilding, so calling this again does not stack
-        // duplicate cards; mapList must already be set or this throws.
+        // duplicate cards.
         for (int i = 0; i < mapList.Count; i++) {
             Destroy(mapList[i]);
         }

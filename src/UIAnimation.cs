@@ -1,0 +1,40 @@
+using System.Collections;
+using UnityEngine;
+
+namespace talsario.WelrirexUI {
+    /// <summary>
+    /// Slides UI panels; made on first use and kept across scenes.
+    /// </summary>
+    public class UIAnimation : MonoBehaviour {
+        private static UIAnimation instance;
+
+        public static UIAnimation Instance {
+            get {
+                if (instance == null) {
+                    GameObject go = new GameObject("UIAnimation");
+                    DontDestroyOnLoad(go);
+                    instance = go.AddComponent<UIAnimation>();
+                }
+                return instance;
+            }
+        }
+        // After delay seconds the target shows and moves over time seconds, then hides if asked.
+        public void TransfromPosition(RectTransform target, Vector3 from, Vector3 to, float time, float delay, bool hide = false) {
+            StartCoroutine(Move(target, from, to, time, delay, hide));
+        }
+        IEnumerator Move(RectTransform target, Vector3 from, Vector3 to, float time, float delay, bool hide) {
+            for (float t = 0; t < delay; t += Time.deltaTime) {
+                yield return null;
+            }
+            target.gameObject.SetActive(true);
+            for (float t = 0; t < time; t += Time.deltaTime) {
+                target.localPosition = Vector3.Lerp(from, to, t / time);
+                yield return null;
+            }
+            target.localPosition = to;
+            if (hide) {
+                target.gameObject.SetActive(false);
+            }
+        }
+    }
+}
