@@ -93,7 +93,6 @@ public static class Scenes {
         GameObject p = pause.gameObject;
         Btn(p, "btnResume");
         pause.Load = Node(p, "Load", false);
-        Img(p, "imgRestart", false);
         Btn(Img(p, "imgPause").gameObject, "btnMenu", "btnRestart", "btnShowSet", "btnGame1", "btnGame2", "btnLevel", "btnRank");
         GameObject set = Img(p, "imgSet", false).gameObject;
         Btn(set, "btnCloseSet");
@@ -115,7 +114,7 @@ public static class Scenes {
         over.stars = new Image[3];
         for (int n = 0; n < 3; n++) {
             over.stars[n] = Img(o, "stars");
-            over.stars[n].color = new Color { r = 0.5f, g = 0.5f, b = 0.5f, a = 1 };
+            over.stars[n].color = new Color();
         }
     }
 
@@ -134,7 +133,6 @@ public static class Scenes {
     static Image Img(GameObject parent, string name, bool active = true) {
         return Node(parent, name, active).AddComponent<Image>();
     }
-    // These return the last one made.
     static Text Txt(GameObject parent, params string[] names) {
         Text txt = null;
         foreach (string name in names) {

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace talsario.WelrirexUI {
@@ -7,6 +8,8 @@ namespace talsario.WelrirexUI {
     /// </summary>
     public class UIAnimation : MonoBehaviour {
         private static UIAnimation instance;
+        // The running move of each target; a new move of the same target replaces it.
+        private Dictionary<RectTransform, IEnumerator> moves = new Dictionary<RectTransform, IEnumerator>();
 
         public static UIAnimation Instance {
             get {
@@ -20,7 +23,11 @@ namespace talsario.WelrirexUI {
         }
         // After delay seconds the target shows and moves over time seconds, then hides if asked.
         public void TransfromPosition(RectTransform target, Vector3 from, Vector3 to, float time, float delay, bool hide = false) {
-            StartCoroutine(Move(target, from, to, time, delay, hide));
+            if (moves.ContainsKey(target)) {
+                StopCoroutine(moves[target]);
+            }
+            moves[target] = Move(target, from, to, time, delay, hide);
+            StartCoroutine(moves[target]);
         }
         IEnumerator Move(RectTransform target, Vector3 from, Vector3 to, float time, float delay, bool hide) {
             for (float t = 0; t < delay; t += Time.deltaTime) {

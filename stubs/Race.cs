@@ -26,7 +26,6 @@ public class Race : MonoBehaviour {
         }
         safeTime = time;
         lap = Math.Min(lapNum, 1 + (int)(distance / lapLength));
-        // Rival i runs at a fixed 30 + 3i per second.
         rank = 1;
         for (int i = 1; i < carNum; i++) {
             if ((30 + 3 * i) * time > distance) {

@@ -1,5 +1,4 @@
-// Stand-in for the phone platform's store, billing, sharing and game services, which can't be had
-// here: each call is kept as a request. Billing answers unpaid: the shop sells nothing.
+// Stand-in for the phone platform's services: each call is kept as a request; the shop sells nothing.
 using System.Collections.Generic;
 
 public static class Sdk {

@@ -155,6 +155,9 @@ namespace UnityEngine {
         public void StopCoroutine(string methodName) {
             coroutines.RemoveAll(c => c.name == methodName);
         }
+        public void StopCoroutine(IEnumerator routine) {
+            coroutines.RemoveAll(c => c.routine == routine);
+        }
         void Run(string name, IEnumerator routine) {
             if (routine.MoveNext()) {
                 coroutines.Add((name, routine));

@@ -27,21 +27,16 @@ public class MapTests : Game {
     }
 
     [Fact]
-    public void BackLeavesEachPanelAndTheListIsRebuiltOnce() {
-        Run("click btnPlay", "click btnNext", "wait 0.5", "click btnBack", "wait 0.5");
+    public void BackLeavesEachPanelTheListIsRebuiltOnceAndTheShopSellsNothing() {
+        Run("click btnPlay", "click btnGetCoins", "click btnGetTicket", "click btnNext", "click selectMap", "click btnBack", "wait 0.5");
         Assert.NotNull(Txt("txtAmateurStar"));
         Assert.Null(Txt("txtBestTime"));
         Run("click btnNext", "wait 0.5");
         Assert.Equal(2, Active("selectMap"));
+        Assert.Equal(new[] { "OpenShop", "OpenShop" }, Sdk.requests);
+        Assert.Equal("0", Txt("txtPlayerCoins").text);
         Run("click btnBack", "click btnBack");
         Assert.NotNull(Txt("txt"));
         Assert.Null(Txt("txtPlayerCoins"));
-    }
-
-    [Fact]
-    public void ShopSellsNothing() {
-        Run("click btnPlay", "click btnGetCoins", "click btnGetTicket");
-        Assert.Equal(new[] { "OpenShop", "OpenShop" }, Sdk.requests);
-        Assert.Equal("0", Txt("txtPlayerCoins").text);
     }
 }
