@@ -47,7 +47,7 @@ public static class Program {
             } else if (words[0] == "set") {
                 go.GetComponent<Slider>().value = float.Parse(words[2]);
             } else {
-                // A click is a press, a release and the click, as a touch gives them.
+                // A press, a release and a click, as a touch gives them.
                 PointerEventData data = new PointerEventData();
                 go.GetComponents<IPointerDownHandler>().Where(h => words[0] != "up").ToList().ForEach(h => h.OnPointerDown(data));
                 go.GetComponents<IPointerUpHandler>().Where(h => words[0] != "down").ToList().ForEach(h => h.OnPointerUp(data));

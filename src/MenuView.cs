@@ -61,7 +61,7 @@ public class MenuView : ViewMono {
                 OnSendMessage(ViewEvent.Game1);
                 break;
             case "btnGame2":
-                OnSendMessage(ViewEvent.Game1);
+                OnSendMessage(ViewEvent.Game2);
                 break;
         }
         return true;

@@ -20,6 +20,7 @@ public class MenuViewPresenter : MonoBehaviour {
                 break;
             case ViewEvent.MoreGame:
             case ViewEvent.Game1:
+            case ViewEvent.Game2:
                 FindObjectOfType<PopularizeView>(true).ShowPanel();
                 break;
             case ViewEvent.Exit:

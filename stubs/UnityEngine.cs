@@ -14,7 +14,7 @@ namespace UnityEngine {
             copy.Wake();
             return copy;
         }
-        // New components with the original's public fields, events left out.
+        // New components with the original's public fields, no events.
         static GameObject Copy(GameObject original, Transform parent) {
             GameObject go = new GameObject(original.name);
             go.activeSelf = original.activeSelf;
