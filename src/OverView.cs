@@ -63,8 +63,6 @@ public class OverView :ViewMono {
     /// </summary>
     public void Show(OverArgs oa) {
         ShowPanel();
-        string minute = ":";
-        string oo = "00";
         // oa.star must not exceed stars.Length; stars past that count keep their current colour,
         // and none are reset here.
         for (int i = 0; i < oa.star; i++) {
@@ -72,12 +70,12 @@ public class OverView :ViewMono {
         }
         TextDict[txtRank].text = oa.rank.ToString();
         // Gives minute:second:hundredth text, e.g. 1, 5 and 7 become "01:05:07".
-        TextDict[txtTime].text = oa.minute.ToString(oo) + minute + oa.second.ToString(oo) + minute + oa.millisecond.ToString(oo);
-        TextDict[txtFlyTime].text = oa.flyTime.ToString(oo);
+        TextDict[txtTime].text = oa.minute.ToString("00") + ":" + oa.second.ToString("00") + ":" + oa.millisecond.ToString("00");
+        TextDict[txtFlyTime].text = oa.flyTime.ToString("00");
         TextDict[txtFlyCoins].text = oa.flyCoins.ToString();
-        TextDict[txtNitroTime].text = oa.NosTime.ToString(oo);
+        TextDict[txtNitroTime].text = oa.NosTime.ToString("00");
         TextDict[txtNitroCoins].text = oa.NosCoins.ToString();
-        TextDict[txtSafeTime].text = oa.safeTime.ToString(oo);
+        TextDict[txtSafeTime].text = oa.safeTime.ToString("00");
         TextDict[txtSafeCoins].text = oa.safeCoins.ToString();
         TextDict[txtCoins].text = oa.allCoins.ToString();
     }
