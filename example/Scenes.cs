@@ -62,7 +62,7 @@ public static class Scenes {
         Txt(Img(card, "imgLock").gameObject, "txtLockedStar");
         // Out of the scene, as a prefab asset: Awake waits for each copy.
         Object.Destroy(card);
-        card.AddComponent<MapSelelct>();
+        card.AddComponent<MapSelect>();
 
         map.carContatiner = cars;
         map.selectMap = card;

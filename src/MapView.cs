@@ -146,7 +146,7 @@ public class MapView : ViewMono {
         // Slides in from one screen width to the right, e.g. a rest x of 0 on a 1080-pixel screen
         // starts at 1080.
         Vector3 imgSelectGameLevelToPos = new Vector3(imgSelectGameLevelPos.x + Screen.width, imgSelectGameLevelPos.y, imgSelectGameLevelPos.z);
-        UIAnimation.Instance.TransfromPosition(imgSelectGameLevelRct, imgSelectGameLevelToPos, imgSelectGameLevelPos, 0.3f, 0, false);
+        UIAnimation.Instance.TransformPosition(imgSelectGameLevelRct, imgSelectGameLevelToPos, imgSelectGameLevelPos, 0.3f, 0, false);
         TextDict[txtstarAmateur].text = sg.amateurCurrentStar + "/" + sg.amateurAllStar;
         TextDict[txtstarUrban].text = sg.urbanCurrentStar + "/" + sg.urbanAllStar;
         TextDict[txtstarClub].text = sg.clubCurrentStar + "/" + sg.clubAllStar;
@@ -162,8 +162,8 @@ public class MapView : ViewMono {
         mapList.Clear();
         Vector3 fromPos = new Vector3(imgSelectGameMapPos.x - Screen.width, imgSelectGameMapPos.y, imgSelectGameMapPos.z);
         Vector3 s1ToPos = new Vector3(imgSelectGameLevelPos.x + Screen.width, imgSelectGameLevelPos.y, imgSelectGameLevelPos.z);
-        UIAnimation.Instance.TransfromPosition(imgSelectGameLevelRct, imgSelectGameLevelRct.localPosition, s1ToPos, 0.3f, 0f, true);
-        UIAnimation.Instance.TransfromPosition(imgSelectGameMapRct, fromPos, imgSelectGameMapPos, 0.3f, 0.1f, false);
+        UIAnimation.Instance.TransformPosition(imgSelectGameLevelRct, imgSelectGameLevelRct.localPosition, s1ToPos, 0.3f, 0f, true);
+        UIAnimation.Instance.TransformPosition(imgSelectGameMapRct, fromPos, imgSelectGameMapPos, 0.3f, 0.1f, false);
         ImgDict[imgSelectGameLevel].gameObject.SetActive(false);
         ImgDict[imgSelectGameMap].gameObject.SetActive(true);
 
@@ -176,7 +176,7 @@ public class MapView : ViewMono {
             go.transform.parent = mapContainer;
             go.transform.localScale = Vector3.one;
             go.transform.localPosition = new Vector3(i * (go.GetComponent<RectTransform>().sizeDelta.x + 10), 0, 0);
-            MapSelelct ms = go.GetComponent<MapSelelct>();
+            MapSelect ms = go.GetComponent<MapSelect>();
             // sceneId, gameMode and the other ids index the inspector arrays, so each must be
             // below that array's length.
             ms.Init(args[i].id, sceneName[args[i].sceneId], modename[args[i].gameMode], args[i].star, args[i].lockedStarNum, args[i].locked);
@@ -197,7 +197,7 @@ public class MapView : ViewMono {
         TextDict[txtMapDes].text = modedes[args.gameMode];
         // The Play button stays visible but ignores clicks when the map cannot be played.
         ButtonDict[btnPlay].interactable = args.isPlay;
-        UIAnimation.Instance.TransfromPosition(BtnPlayRct, imgBtnPlayFromPos, imgBtnPlayToPos, 0.2f, 0);
+        UIAnimation.Instance.TransformPosition(BtnPlayRct, imgBtnPlayFromPos, imgBtnPlayToPos, 0.2f, 0);
     }
     public void MapClick(int id) {
         OnSendMessage(ViewEvent.SelectedMap, id);

@@ -82,10 +82,10 @@ public class PauseView : ViewMono {
     public void UpdateSound(bool b) {
         ImgDict["imgSound"].gameObject.SetActive(b);
     }
-    public void UpdateBulr(string str) {
+    public void UpdateBlur(string str) {
         TextDict["txtBlur"].text = str;
     }
-    public void UpdateBulr(bool b) {
+    public void UpdateBlur(bool b) {
         ImgDict["imgBlur"].gameObject.SetActive(b);
     }
     public void ShowRestart() {

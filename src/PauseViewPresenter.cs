@@ -20,8 +20,8 @@ public class PauseViewPresenter : MonoBehaviour {
         view.UpdateSound(GameData.Sound ? "ON" : "OFF");
     }
     void ShowBlur() {
-        view.UpdateBulr(GameData.Blur);
-        view.UpdateBulr(GameData.Blur ? "ON" : "OFF");
+        view.UpdateBlur(GameData.Blur);
+        view.UpdateBlur(GameData.Blur ? "ON" : "OFF");
     }
     void OnMessage(ViewEvent e, object arg) {
         Race race = FindObjectOfType<Race>(true);

@@ -22,7 +22,7 @@ namespace talsario.WelrirexUI {
             }
         }
         // After delay seconds the target shows and moves over time seconds, then hides if asked.
-        public void TransfromPosition(RectTransform target, Vector3 from, Vector3 to, float time, float delay, bool hide = false) {
+        public void TransformPosition(RectTransform target, Vector3 from, Vector3 to, float time, float delay, bool hide = false) {
             if (moves.ContainsKey(target)) {
                 StopCoroutine(moves[target]);
             }

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// A map card in the map list; a click reports its id.
 /// </summary>
-public class MapSelelct : ViewMono {
+public class MapSelect : ViewMono {
     public event Action<int> Click;
     private int id;
 
