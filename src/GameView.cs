@@ -25,7 +25,7 @@ public class GameView : ViewMono {
     }
     /// <summary>
     /// Runs for every button in ButtonDict, including btnPause, so that button also sends its press
-    /// and release through BTN, which ignores its name.
+    /// and release through OnButton, which ignores its name.
     /// </summary>
     protected override void InitPanel() {
         base.InitPanel();
@@ -40,7 +40,7 @@ public class GameView : ViewMono {
     /// Several button names map to the same event, so Full and Brake fire for whichever layout
     /// variant is visible; b is true on press and false on release.
     /// </summary>
-    void BTN(GameObject go, bool b)
+    void OnButton(GameObject go, bool b)
     {
         switch (go.name)
         {
@@ -81,13 +81,13 @@ public class GameView : ViewMono {
     }
     private void OnUp(GameObject go)
     {
-        BTN(go, false);
+        OnButton(go, false);
         
     }
 
     private void OnDown(GameObject go)
     {
-        BTN(go, true);
+        OnButton(go, true);
     }
     /// <summary>
     /// Returns true even for unknown names, so every click counts as handled.

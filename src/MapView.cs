@@ -161,8 +161,8 @@ public class MapView : ViewMono {
         }
         mapList.Clear();
         Vector3 fromPos = new Vector3(imgSelectGameMapPos.x - Screen.width, imgSelectGameMapPos.y, imgSelectGameMapPos.z);
-        Vector3 s1ToPos = new Vector3(imgSelectGameLevelPos.x + Screen.width, imgSelectGameLevelPos.y, imgSelectGameLevelPos.z);
-        UIAnimation.Instance.TransformPosition(imgSelectGameLevelRct, imgSelectGameLevelRct.localPosition, s1ToPos, 0.3f, 0f, true);
+        Vector3 levelToPos = new Vector3(imgSelectGameLevelPos.x + Screen.width, imgSelectGameLevelPos.y, imgSelectGameLevelPos.z);
+        UIAnimation.Instance.TransformPosition(imgSelectGameLevelRct, imgSelectGameLevelRct.localPosition, levelToPos, 0.3f, 0f, true);
         UIAnimation.Instance.TransformPosition(imgSelectGameMapRct, fromPos, imgSelectGameMapPos, 0.3f, 0.1f, false);
         ImgDict[imgSelectGameLevel].gameObject.SetActive(false);
         ImgDict[imgSelectGameMap].gameObject.SetActive(true);
